@@ -121,7 +121,7 @@ public class WordDynamicAnswer_Script : MonoBehaviour
             
         // Width is cells plus gaps between them, e.g. 4 letters of 50 wide with 10 spacing gives
         // 4*50+3*10=230; height adds vertical spacing once per gap too.
-        Vector2 _cellSize = new Vector2((wordAttributes.cellSize.x * _wordLength) + (wordAttributes.cellSpacing.x * (_wordLength - 1)), wordAttributes.cellSize.y + (wordAttributes.cellSpacing.y * (_wordLength - 1)));
+        Vector2 _cellSize = new Vector2((wordAttributes.cellSize.x * _wordLength) + (wordAttributes.cellSpacing.x * Math.Max(_wordLength - 1, 0)), wordAttributes.cellSize.y + (wordAttributes.cellSpacing.y * Math.Max(_wordLength - 1, 0)));
         ChangeSize(_cellSize);
             
         RectTransform rectTransform = this.GetComponent<RectTransform>();
