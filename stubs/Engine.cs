@@ -114,7 +114,7 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() =>
             transform.Tree().SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
 
-        // Copies the object and its components, not its children.
+        // Copies the object and its components, not its children; the transform, first, stays its own.
         public static GameObject Instantiate(GameObject original)
         {
             var copy = new GameObject(original.name + "(Clone)") { activeSelf = original.activeSelf };
