@@ -121,8 +121,8 @@ public class WordDynamicAnswer_Script : MonoBehaviour
             
         // Width is cells plus gaps between them, e.g. 4 letters of 50 wide with 10 spacing gives
         // 4*50+3*10=230; height adds vertical spacing once per gap too.
-        Vector2 _cellSize = new Vector2((wordAttributes.cellSize.x * _wordLength) + (wordAttributes.cellSpacing.x * Math.Max(_wordLength - 1, 0)), wordAttributes.cellSize.y + (wordAttributes.cellSpacing.y * Math.Max(_wordLength - 1, 0)));
-        ChangeSize(_cellSize);
+        Vector2 _containerSize = new Vector2((wordAttributes.cellSize.x * _wordLength) + (wordAttributes.cellSpacing.x * Math.Max(_wordLength - 1, 0)), wordAttributes.cellSize.y + (wordAttributes.cellSpacing.y * Math.Max(_wordLength - 1, 0)));
+        ChangeSize(_containerSize);
             
         RectTransform rectTransform = this.GetComponent<RectTransform>();
         rectTransform.localPosition = wordAttributes._position;
@@ -132,7 +132,7 @@ public class WordDynamicAnswer_Script : MonoBehaviour
     /// <summary>
     /// changing width and height size of container grid layout group
     /// </summary>
-    private void ChangeSize(Vector2 _cellSize)
+    private void ChangeSize(Vector2 _containerSize)
     {
         #region
         // Requires a GridLayoutGroup and RectTransform on this object; cell size and spacing come
@@ -141,7 +141,7 @@ public class WordDynamicAnswer_Script : MonoBehaviour
         gridLayoutGroup.cellSize = wordAttributes.cellSize;
         gridLayoutGroup.spacing = wordAttributes.cellSpacing;
         RectTransform rectTransform = this.GetComponent<RectTransform>();
-        rectTransform.sizeDelta = _cellSize;
+        rectTransform.sizeDelta = _containerSize;
         #endregion
     }
 }
