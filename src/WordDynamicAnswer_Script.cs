@@ -81,18 +81,18 @@ public class WordDynamicAnswer_Script : MonoBehaviour
         // One box and one hidden letter are built per character; an empty answer yields no boxes
         // and a zero-width container.
         int _wordLength = wordAttributes.wordsAnswer.Length;
-        char[] _charToString = new char[_wordLength];
+        char[] _letters = new char[_wordLength];
         int _cntr = 0;
 
         foreach (var c in wordAttributes.wordsAnswer)
         {
-            _charToString[_cntr] = c;
+            _letters[_cntr] = c;
             _cntr++;
         }
         _cntr = 0;
         for (int i = 0; i < _wordLength; i++)
         {
-            String childName = _charToString[_cntr].ToString();
+            String childName = _letters[_cntr].ToString();
             GameObject boxChild = new GameObject(childName, typeof(Image));
             boxChild.transform.SetParent(this.transform);
             Image boxImage = boxChild.GetComponent<Image>();
@@ -101,10 +101,10 @@ public class WordDynamicAnswer_Script : MonoBehaviour
             // Letters start inactive and are only shown by SetAnswered, so charMember and
             // wordHintCollection must stay in the same order as the answer.
             GameObject word = Instantiate(Resources.Load<GameObject>("Prefabs/TextChild"));
-            word.name = _charToString[_cntr].ToString().ToUpper() + " Child";
+            word.name = _letters[_cntr].ToString().ToUpper() + " Child";
             word.transform.SetParent(boxChild.transform); 
             TextMeshProUGUI textMeshPro = word.GetComponent<TextMeshProUGUI>();
-            textMeshPro.SetText(_charToString[_cntr].ToString().ToUpper());
+            textMeshPro.SetText(_letters[_cntr].ToString().ToUpper());
             textMeshPro.fontSize = wordAttributes.fontSize;
 
             WordHint m_wordHint = new WordHint();
